@@ -52,9 +52,8 @@ public class bl_MiniMapItem : MonoBehaviour
 
 public class AdmobAds : MonoBehaviour
 {
-    public int interstitialsShown;
-
-    public void ShowInterstitial() { interstitialsShown++; }
+    /// <summary>Shows nothing: no ad network here.</summary>
+    public void ShowInterstitial() { }
 }
 
 namespace ChartboostSDK
