@@ -138,6 +138,9 @@ Input.PressKey(KeyCode.Escape);
 Engine.Frame();
 Say("Escape: loads " + Application.loadedLevelName);
 
+var request = new GoogleMobileAds.Api.AdRequest { Keywords = { "lion" }, TestDevices = { "device-1" }, Gender = GoogleMobileAds.Api.Gender.Male };
+Say("native ad request: " + string.Join("; ", GoogleMobileAds.iOS.Externs.Calls(GoogleMobileAds.iOS.Utils.BuildAdRequest(request))));
+
 static void Say(string line) => Console.WriteLine(line);
 static string On(GameObject g) => g.activeSelf ? "on" : "off";
 static string Bar(GameObject g) => g.GetComponent<Image>().fillAmount.ToString("0.###");
