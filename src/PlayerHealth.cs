@@ -47,6 +47,10 @@ public class PlayerHealth : MonoBehaviour {
 	public int inc5;
 	public int inc6;
 	public int inc7;
+	public int inc8;
+	public int inc9;
+	public int inc10;
+	public int inc11;
 	public int hungerinc;	
 	
 	public int ChangePos1time;
@@ -269,33 +273,27 @@ public class PlayerHealth : MonoBehaviour {
 		}
 		if (col.gameObject.tag == "EnemyL3")
 		{
-			L3CounterKill++;
 			bloodimg.SetActive(false);
 		}
 		if (col.gameObject.tag == "EnemyL4")
 		{
-			L4CounterKill++;
 			bloodimg.SetActive(false);
 		}
 		if (col.gameObject.tag == "EnemyL5")
 		{
-			L5CounterKill++;
 			bloodimg.SetActive(false);
 		}
 		if (col.gameObject.tag == "EnemyL6")
 		{
-			L6CounterKill++;
 			bloodimg.SetActive(false);
 		}
 		if (col.gameObject.tag == "EnemyL7")
 		{
-			L7CounterKill++;
 			bloodimg.SetActive(false);
 		}
 		
 		if (col.gameObject.tag == "EnemyL8")
 		{
-			L8CounterKill++;
 			bloodimg.SetActive(false);
 		}
 		
@@ -546,12 +544,12 @@ public class PlayerHealth : MonoBehaviour {
 		}
 		else if (col.gameObject.tag == "EnemyL7" && !col.transform.FindChild("AI").gameObject.GetComponent<AIRig>().enabled)
 		{
-			inc++;
-			if(inc==700)
+			inc8++;
+			if(inc8==700)
 			{
 				L7CounterKill++;
 				col.gameObject.SetActive(false);
-				inc=0;
+				inc8=0;
 			}
 			
 			col.gameObject.GetComponent<bl_MiniMapItem>().HideItem();
@@ -576,11 +574,11 @@ public class PlayerHealth : MonoBehaviour {
 		}
 		else if (col.gameObject.tag == "EnemyL8" && !col.transform.FindChild("AI").gameObject.GetComponent<AIRig>().enabled)
 		{
-			inc++;
-			if(inc==700)
+			inc9++;
+			if(inc9==700)
 			{
 				col.gameObject.SetActive(false);
-				inc=0;
+				inc9=0;
 				L8CounterKill++;
 			}
 			col.gameObject.GetComponent<bl_MiniMapItem>().HideItem();
@@ -604,11 +602,11 @@ public class PlayerHealth : MonoBehaviour {
 		}
 		else if (col.gameObject.tag == "EnemyL9" && !col.transform.FindChild("AI").gameObject.GetComponent<AIRig>().enabled)
 		{
-			inc++;
-			if(inc==700)
+			inc10++;
+			if(inc10==700)
 			{
 				col.gameObject.SetActive(false);
-				inc=0;
+				inc10=0;
 			}
 			col.gameObject.GetComponent<bl_MiniMapItem>().HideItem();
 			bloodimg.SetActive(false);
@@ -630,11 +628,11 @@ public class PlayerHealth : MonoBehaviour {
 		}
 		else if (col.gameObject.tag == "EnemyL10" && !col.transform.FindChild("AI").gameObject.GetComponent<AIRig>().enabled)
 		{
-			inc++;
-			if(inc==700)
+			inc11++;
+			if(inc11==700)
 			{
 				col.gameObject.SetActive(false);
-				inc=0;
+				inc11=0;
 			}
 			col.gameObject.GetComponent<bl_MiniMapItem>().HideItem();
 			bloodimg.SetActive(false);
@@ -1062,6 +1060,10 @@ public class PlayerHealth : MonoBehaviour {
 		{
 			controler12.GetComponent<ETCJoystick>().axisY.speed = 15;
 		}	
+		if (isAttack)
+		{
+			controler12.GetComponent<ETCJoystick>().axisY.speed = 5;
+		}
 	}
 	
 	public void downnDD()

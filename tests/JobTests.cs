@@ -182,6 +182,10 @@ public class JobTests : GameTest
         Assert.True(l.cow.GetComponent<bl_MiniMapItem>().hidden);
         Assert.Equal(1, PlayerPrefs.GetInt("TasksUnlock"));
         Assert.Equal(1, PlayerPrefs.GetInt("opl"));
+        Engine.Enter(l.lion, l.gorrila.gameObject);
+        Engine.Frame();
+        Engine.Exit(l.lion, l.gorrila.gameObject);
+        Assert.Equal(0, l.health.L3CounterKill);
     }
 
     [Fact]
