@@ -71,12 +71,16 @@ crocoAI.SetItem("isattack", true);
 Engine.Frames(60);
 crocoAI.SetItem("isattack", false);
 Say($"the croco's AI attacks for 60 frames: lion health {Bar(h.HealthBtn)}");
+Engine.Enter(l.lion, l.gorrila.gameObject);
+Engine.Frame();
+Engine.Exit(l.lion, l.gorrila.gameObject);
+Say($"past the living gorrila (EnemyL3): L3 kills {h.L3CounterKill}");
 
 Engine.Enter(l.lion, l.cow.gameObject);
 l.lion.SendMessage("attack");
 Say($"attack beside the cow: attack clip {lionAnim.IsPlaying("clawsAttackCombo")}, joystick speed {Speed()}, aa {l.moves.aa}");
 Engine.Frames(113);
-Say($"  113 frames: cow health {Bar(l.cow.Healthimg)}, score {l.states.TotalScoretxt.text}, meat image {On(h.MeatImg)}, death clip {l.cow.anim.IsPlaying("death")}, cow AI {l.cow.GetComponentInChildren<AIRig>().enabled}");
+Say($"  113 frames: joystick speed {Speed()}, cow health {Bar(l.cow.Healthimg)}, score {l.states.TotalScoretxt.text}, meat image {On(h.MeatImg)}, death clip {l.cow.anim.IsPlaying("death")}, cow AI {l.cow.GetComponentInChildren<AIRig>().enabled}");
 l.lion.SendMessage("downnDD");
 Say($"attack released: aa {l.moves.aa}");
 
