@@ -9,7 +9,7 @@ using Xunit;
 public class AdRequestTests
 {
     [Fact]
-    public void J16_BuildAdRequestSendsEachPartToTheNativeRequest()
+    public void BuildAdRequestSendsEachPartToTheNativeRequest()
     {
         var request = new AdRequest
         {

@@ -35,7 +35,7 @@ public abstract class GameTest
 public class JobTests : GameTest
 {
     [Fact]
-    public void J1_MainMenuResetsTimeAndOpensItsScenesAndPages()
+    public void MainMenuResetsTimeAndOpensItsScenesAndPages()
     {
         var menu = Scenes.ManuScene();
         Time.timeScale = 0;
@@ -50,7 +50,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J2_IntroPlaysAtTwoSecondsAndSwapsCamerasAtThree()
+    public void IntroPlaysAtTwoSecondsAndSwapsCamerasAtThree()
     {
         var menu = Scenes.ManuScene();
         Engine.Frames(63);
@@ -64,7 +64,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J3_LevelSelectHidesLocksUpToProgressAndLoadsLevels()
+    public void LevelSelectHidesLocksUpToProgressAndLoadsLevels()
     {
         PlayerPrefs.SetInt("opl", 3);
         var select = Scenes.SceneSelection();
@@ -79,7 +79,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J4_LionClipsAndJoystickSpeedFollowTheControls()
+    public void LionClipsAndJoystickSpeedFollowTheControls()
     {
         var l = Level();
         var speed = l.health.controler12.GetComponent<ETCJoystick>().axisY;
@@ -108,7 +108,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J5_RunningSpendsStaminaAndEmptyBarEndsTheSprint()
+    public void RunningSpendsStaminaAndEmptyBarEndsTheSprint()
     {
         var l = Level();
         var speed = l.health.controler12.GetComponent<ETCJoystick>().axisY;
@@ -132,7 +132,7 @@ public class JobTests : GameTest
     [InlineData("croco", 0.005f, 0.005f, "death")]
     [InlineData("gorrila", 0.0005f, 0.005f, "Death Back")]
     [InlineData("gorri", 0.0005f, 0.009f, "Death Back")]
-    public void J6_EnemyHurtsTheLionAndDiesOnceUnderItsClaws(string enemyField, float lionDrain, float enemyDrain, string deathClip)
+    public void EnemyHurtsTheLionAndDiesOnceUnderItsClaws(string enemyField, float lionDrain, float enemyDrain, string deathClip)
     {
         var l = Level();
         var enemy = Field<MonoBehaviour>(l, enemyField);
@@ -163,7 +163,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J7_EatingTheCowFeedsTheLionAndFinishesLevel1()
+    public void EatingTheCowFeedsTheLionAndFinishesLevel1()
     {
         var l = Level();
         SetBar(l.health.hungerimg, 0.5f);
@@ -189,7 +189,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J8_DrinkingFillsTheSliderThenTheWaterBar()
+    public void DrinkingFillsTheSliderThenTheWaterBar()
     {
         var l = Level();
         SetBar(l.health.waterhealth, 0.1f);
@@ -209,7 +209,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J9_HungerFallsAndWarningsShowAtSixTenths()
+    public void HungerFallsAndWarningsShowAtSixTenths()
     {
         var l = Level();
         Engine.Frames(498);
@@ -225,7 +225,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J10_SavedQuestPlacesTheLionOnceAndShowsItsTask()
+    public void SavedQuestPlacesTheLionOnceAndShowsItsTask()
     {
         for (int quest = 0; quest <= 9; quest++)
         {
@@ -246,7 +246,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J11_ScoreAndEndPanelsAppearAfterTheirDelay()
+    public void ScoreAndEndPanelsAppearAfterTheirDelay()
     {
         var l = Level("Level4");
         l.states.ScoreInc();
@@ -271,7 +271,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J12_ButtonsPauseReloadAndOpenTheObjective()
+    public void ButtonsPauseReloadAndOpenTheObjective()
     {
         var l = Level();
         l.buttons.Pause();
@@ -290,7 +290,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J13_ObjectiveIsRetypedWithTheClipRestartedOnlyWhenDone()
+    public void ObjectiveIsRetypedWithTheClipRestartedOnlyWhenDone()
     {
         var l = Level();
         var text = l.typer.GetComponent<Text>();
@@ -301,7 +301,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J14_PinchingApartZoomsInWithinBounds()
+    public void PinchingApartZoomsInWithinBounds()
     {
         var l = Level();
         Pinch(20);
@@ -323,7 +323,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J15_SavedWeatherSetsSoundSunAndRain()
+    public void SavedWeatherSetsSoundSunAndRain()
     {
         PlayerPrefs.SetInt("Env", 1);
         var sunny = Level().health;
