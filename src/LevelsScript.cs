@@ -9,11 +9,11 @@ public class LevelsScript : MonoBehaviour {
     public GameObject[] levels;
 	// Use this for initialization
 	void Start () {
-        // "opl" is 0 when never set, so levels[0] is always deactivated. Entries 0 through a are
-        // deactivated, so the array needs at least a + 1 elements. For example, opl 3 deactivates
-        // levels[0] to levels[3].
-        int a = PlayerPrefs.GetInt("opl");
-        for (int i = 0; i <= a; i++)
+        // "opl" is 0 when never set, so levels[0] is always deactivated. Entries 0 through
+        // savedLevel are deactivated, so the array needs at least savedLevel + 1 elements. For
+        // example, opl 3 deactivates levels[0] to levels[3].
+        int savedLevel = PlayerPrefs.GetInt("opl");
+        for (int i = 0; i <= savedLevel; i++)
         {
             levels[i].SetActive(false);
         }
