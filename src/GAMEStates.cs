@@ -21,12 +21,12 @@ public class GAMEStates : MonoBehaviour {
     public Text TotalScoretxt;
     bool isfail;
     bool iscom;
-    int counter1;
+    int endPanelFrames;
     int a;
 	// Use this for initialization
 	void Start () {
         iscom = false;
-        counter1 = 0;
+        endPanelFrames = 0;
         a = 1;
 	}
     public void ScoreInc()
@@ -37,14 +37,14 @@ public class GAMEStates : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         TotalScoretxt.text = TotalScore.ToString();
-        // isfailed or isfinish set counter1 to 1, and it counts up once per frame. At 30 it resets
-        // and the panel appears, 29 frames after the call.
-        if (counter1 > 0)
+        // isfailed or isfinish set endPanelFrames to 1, and it counts up once per frame. At 30 it
+        // resets and the panel appears, 29 frames after the call.
+        if (endPanelFrames > 0)
         {
-            counter1++;
-            if(counter1==30)
+            endPanelFrames++;
+            if(endPanelFrames==30)
             {
-                counter1 = 0;
+                endPanelFrames = 0;
                 ispauseActive = true;
                 if(isfail)
                 {
@@ -62,19 +62,19 @@ public class GAMEStates : MonoBehaviour {
         }
 	}
     
-    IEnumerator wait()
+    IEnumerator ShowBackground()
     {
         // Even a zero-second wait defers the background image to a later frame.
         yield return new WaitForSeconds(0.0f);
         bgimage.SetActive(true);
     }
-    public void ispause(bool a)
+    public void ispause(bool paused)
     {
-        if(a)
+        if(paused)
         {
             pause.SetActive(true);
             ispauseActive = true;
-            StartCoroutine(wait());
+            StartCoroutine(ShowBackground());
         }
         else
         {
@@ -85,7 +85,7 @@ public class GAMEStates : MonoBehaviour {
     }
     public void isobjpanel()
     {
-        StartCoroutine(wait());
+        StartCoroutine(ShowBackground());
         objpanel.SetActive(true);
         complete.SetActive(false);
         bgimage.SetActive(false);
@@ -97,9 +97,9 @@ public class GAMEStates : MonoBehaviour {
         bgimage.SetActive(false);
         bgobjimg.SetActive(true);
         // The objective background stays up for one second after the panel closes.
-        StartCoroutine(wait12());
+        StartCoroutine(HideObjectiveBackground());
     }
-    IEnumerator wait12()
+    IEnumerator HideObjectiveBackground()
     {
         yield return new WaitForSeconds(1);
         bgobjimg.SetActive(false);
@@ -107,13 +107,13 @@ public class GAMEStates : MonoBehaviour {
 
     public void isfailed()
     {
-        // A nonzero counter1 means an end panel is pending, so repeated fail or finish calls
+        // A nonzero endPanelFrames means an end panel is pending, so repeated fail or finish calls
         // during the delay are ignored.
-        if (counter1 == 0)
+        if (endPanelFrames == 0)
         {
-            counter1 = 1;
+            endPanelFrames = 1;
             isfail = true;
-            StartCoroutine(wait());
+            StartCoroutine(ShowBackground());
             if(a==1)
             {
                 a = 2;
@@ -122,9 +122,9 @@ public class GAMEStates : MonoBehaviour {
     }
     public void isfinish()
     {
-        if (counter1 == 0)
+        if (endPanelFrames == 0)
         {
-            StartCoroutine(wait());
+            StartCoroutine(ShowBackground());
             // Every scene except Level10 stores its build index in "opl" if it is higher than the
             // stored value, so the value only grows.
             if (Application.loadedLevelName != "Level10")
@@ -134,7 +134,7 @@ public class GAMEStates : MonoBehaviour {
                     PlayerPrefs.SetInt("opl", Application.loadedLevel);
                 }
             }
-            counter1 = 1;
+            endPanelFrames = 1;
             iscom = true;
             if (a == 1)
             {
