@@ -14,7 +14,7 @@ public class AnimationControler : MonoBehaviour {
         aa = false;
 	}
 	
-    IEnumerator Waidd()
+    IEnumerator SetRunSpeedLater()
     {
         yield return new WaitForSeconds(3);
         controler12.GetComponent<ETCJoystick>().axisY.speed = 30;

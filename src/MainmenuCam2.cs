@@ -9,10 +9,10 @@ public class MainmenuCam2 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-        StartCoroutine(wait());
+        StartCoroutine(PlayAnim());
         // Both coroutines run at once: the animation starts at two seconds and the camera swap
         // follows at three.
-        StartCoroutine(wait1());
+        StartCoroutine(SwitchCameras());
 	}
 	
 	// Update is called once per frame
@@ -20,12 +20,12 @@ public class MainmenuCam2 : MonoBehaviour {
 	
 	}
 
-    IEnumerator wait()
+    IEnumerator PlayAnim()
     {
         yield return new WaitForSeconds(2);
         GetComponent<Animation>().Play("anim");
     }
-    IEnumerator wait1()
+    IEnumerator SwitchCameras()
     {
         yield return new WaitForSeconds(3);
         cam1.SetActive(false);

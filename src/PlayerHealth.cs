@@ -654,7 +654,7 @@ public class PlayerHealth : MonoBehaviour {
 		btn.SetActive(false);
 	}
 
-	IEnumerator wait123()
+	IEnumerator DeactivateLater()
 	{
 		yield return new WaitForSeconds(15f);
 		gameObject.SetActive(false);
