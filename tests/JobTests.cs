@@ -81,49 +81,49 @@ public class JobTests : GameTest
     [Fact]
     public void LionClipsAndJoystickSpeedFollowTheControls()
     {
-        var l = Level();
-        var speed = l.health.controler12.GetComponent<ETCJoystick>().axisY;
-        l.moves.downn();
-        Assert.True(l.moves.LionAnim.IsPlaying("walk"));
+        var level = Level();
+        var speed = level.health.controler12.GetComponent<ETCJoystick>().axisY;
+        level.moves.downn();
+        Assert.True(level.moves.LionAnim.IsPlaying("walk"));
         Assert.Equal(2, speed.speed);
-        l.moves.stop();
-        Assert.True(l.moves.LionAnim.IsPlaying("idle"));
-        l.moves.UP();
-        Assert.True(l.moves.LionAnim.IsPlaying("walk"));
-        l.moves.run();
-        Assert.True(l.moves.LionAnim.IsPlaying("run"));
+        level.moves.stop();
+        Assert.True(level.moves.LionAnim.IsPlaying("idle"));
+        level.moves.UP();
+        Assert.True(level.moves.LionAnim.IsPlaying("walk"));
+        level.moves.run();
+        Assert.True(level.moves.LionAnim.IsPlaying("run"));
         Assert.Equal(15, speed.speed);
-        l.moves.attack();
-        Assert.True(l.moves.LionAnim.IsPlaying("clawsAttackCombo"));
+        level.moves.attack();
+        Assert.True(level.moves.LionAnim.IsPlaying("clawsAttackCombo"));
         Assert.Equal(5, speed.speed);
-        Assert.True(l.moves.aa);
-        l.moves.downnDD();
-        Assert.False(l.moves.aa);
-        l.moves.stop();
+        Assert.True(level.moves.aa);
+        level.moves.downnDD();
+        Assert.False(level.moves.aa);
+        level.moves.stop();
         Input.ReleaseKey(KeyCode.K);
         Engine.Frame();
-        Assert.True(l.moves.LionAnim.IsPlaying("clawsAttackCombo"));
+        Assert.True(level.moves.LionAnim.IsPlaying("clawsAttackCombo"));
         Assert.Equal(5, speed.speed);
-        Assert.False(l.moves.aa);
+        Assert.False(level.moves.aa);
     }
 
     [Fact]
     public void RunningSpendsStaminaAndEmptyBarEndsTheSprint()
     {
-        var l = Level();
-        var speed = l.health.controler12.GetComponent<ETCJoystick>().axisY;
-        l.lion.SendMessage("run");
+        var level = Level();
+        var speed = level.health.controler12.GetComponent<ETCJoystick>().axisY;
+        level.lion.SendMessage("run");
         Engine.Frames(10);
-        Assert.Equal(0.92f, Bar(l.health.runimg), 4);
-        Assert.Equal(0.99f, Bar(l.health.thrustimg), 4);
+        Assert.Equal(0.92f, Bar(level.health.runimg), 4);
+        Assert.Equal(0.99f, Bar(level.health.thrustimg), 4);
         Assert.Equal(30, speed.speed);
-        l.health.runOut();
+        level.health.runOut();
         Engine.Frames(5);
-        Assert.Equal(0.96f, Bar(l.health.runimg), 4);
+        Assert.Equal(0.96f, Bar(level.health.runimg), 4);
         Assert.Equal(15, speed.speed);
-        l.health.run();
+        level.health.run();
         Engine.Frames(130);
-        Assert.Equal(0, Bar(l.health.runimg));
+        Assert.Equal(0, Bar(level.health.runimg));
         Assert.Equal(15, speed.speed);
     }
 
@@ -134,30 +134,30 @@ public class JobTests : GameTest
     [InlineData("gorri", 0.0005f, 0.009f, "Death Back")]
     public void EnemyHurtsTheLionAndDiesOnceUnderItsClaws(string enemyField, float lionDrain, float enemyDrain, string deathClip)
     {
-        var l = Level();
-        var enemy = Field<MonoBehaviour>(l, enemyField);
+        var level = Level();
+        var enemy = Field<MonoBehaviour>(level, enemyField);
         var enemyBar = Field<GameObject>(enemy, "Healthimg");
         var memory = enemy.GetComponentInChildren<AIRig>().AI.WorkingMemory;
         memory.SetItem("isattack", true);
         Engine.Frame();
-        Assert.Equal(1 - lionDrain, Bar(l.health.HealthBtn), 5);
+        Assert.Equal(1 - lionDrain, Bar(level.health.HealthBtn), 5);
         memory.SetItem("isattack", false);
-        Engine.Enter(l.lion, enemy.gameObject);
-        l.lion.SendMessage("attack");
+        Engine.Enter(level.lion, enemy.gameObject);
+        level.lion.SendMessage("attack");
         Engine.Frame();
         Assert.Equal(1 - enemyDrain, Bar(enemyBar), 5);
         Engine.Frames(230);
         Assert.Equal(0, Bar(enemyBar));
         Assert.Equal(30, GAMEStates.TotalScore);
         Assert.False(enemy.GetComponentInChildren<AIRig>().enabled);
-        Assert.True(l.health.MeatImg.activeSelf);
+        Assert.True(level.health.MeatImg.activeSelf);
         Assert.True(Field<Animation>(enemy, "anim").IsPlaying(deathClip));
-        var health = Bar(l.health.HealthBtn);
+        var health = Bar(level.health.HealthBtn);
         memory.SetItem("isattack", true);
         Engine.Frame();
-        Assert.Equal(health, Bar(l.health.HealthBtn));
-        Engine.Exit(l.lion, enemy.gameObject);
-        Assert.False(l.health.MeatImg.activeSelf);
+        Assert.Equal(health, Bar(level.health.HealthBtn));
+        Engine.Exit(level.lion, enemy.gameObject);
+        Assert.False(level.health.MeatImg.activeSelf);
         enemy.gameObject.SendMessage("DieEnemy");
         Assert.Null(GameObject.FindGameObjectWithTag(enemy.gameObject.tag));
     }
@@ -165,63 +165,63 @@ public class JobTests : GameTest
     [Fact]
     public void EatingTheCowFeedsTheLionAndFinishesLevel1()
     {
-        var l = Level();
-        SetBar(l.health.hungerimg, 0.5f);
-        SetBar(l.health.HealthBtn, 0.5f);
-        SetBar(l.cow.Healthimg, 0);
-        Engine.Enter(l.lion, l.cow.gameObject);
-        l.health.MeatPress();
+        var level = Level();
+        SetBar(level.health.hungerimg, 0.5f);
+        SetBar(level.health.HealthBtn, 0.5f);
+        SetBar(level.cow.Healthimg, 0);
+        Engine.Enter(level.lion, level.cow.gameObject);
+        level.health.MeatPress();
         Engine.Frames(50);
-        Assert.Equal(0.5f, Bar(l.health.meatless), 4);
+        Assert.Equal(0.5f, Bar(level.health.meatless), 4);
         Engine.Frames(52);
-        Assert.Equal(0, Bar(l.health.meatless));
-        Assert.Equal(0.8f, Bar(l.health.hungerimg), 4);
-        Assert.Equal(0.7f, Bar(l.health.HealthBtn), 4);
-        Assert.True(l.health.healthanim.isPlaying && l.health.hungeranim.isPlaying);
-        Assert.False(l.cow.gameObject.activeSelf);
-        Assert.True(l.cow.GetComponent<bl_MiniMapItem>().hidden);
+        Assert.Equal(0, Bar(level.health.meatless));
+        Assert.Equal(0.8f, Bar(level.health.hungerimg), 4);
+        Assert.Equal(0.7f, Bar(level.health.HealthBtn), 4);
+        Assert.True(level.health.healthanim.isPlaying && level.health.hungeranim.isPlaying);
+        Assert.False(level.cow.gameObject.activeSelf);
+        Assert.True(level.cow.GetComponent<bl_MiniMapItem>().hidden);
         Assert.Equal(1, PlayerPrefs.GetInt("TasksUnlock"));
         Assert.Equal(1, PlayerPrefs.GetInt("opl"));
-        Engine.Enter(l.lion, l.gorrila.gameObject);
+        Engine.Enter(level.lion, level.gorrila.gameObject);
         Engine.Frame();
-        Engine.Exit(l.lion, l.gorrila.gameObject);
-        Assert.Equal(0, l.health.L3CounterKill);
+        Engine.Exit(level.lion, level.gorrila.gameObject);
+        Assert.Equal(0, level.health.L3CounterKill);
     }
 
     [Fact]
     public void DrinkingFillsTheSliderThenTheWaterBar()
     {
-        var l = Level();
-        SetBar(l.health.waterhealth, 0.1f);
-        Engine.Enter(l.lion, l.water);
-        Assert.True(l.health.waterimg.activeSelf);
-        l.health.waterpress();
+        var level = Level();
+        SetBar(level.health.waterhealth, 0.1f);
+        Engine.Enter(level.lion, level.water);
+        Assert.True(level.health.waterimg.activeSelf);
+        level.health.waterpress();
         Engine.Frames(50);
-        Assert.Equal(0.5f, Bar(l.health.waterslide), 4);
+        Assert.Equal(0.5f, Bar(level.health.waterslide), 4);
         Engine.Frames(52);
-        Assert.Equal(0.9f, Bar(l.health.waterhealth), 4);
-        Assert.Equal(0, Bar(l.health.waterslide));
-        Assert.False(l.health.waterimg.activeSelf);
-        l.health.waterpress();
+        Assert.Equal(0.9f, Bar(level.health.waterhealth), 4);
+        Assert.Equal(0, Bar(level.health.waterslide));
+        Assert.False(level.health.waterimg.activeSelf);
+        level.health.waterpress();
         Engine.Frames(10);
-        Engine.Exit(l.lion, l.water);
-        Assert.Equal(0, Bar(l.health.waterslide));
+        Engine.Exit(level.lion, level.water);
+        Assert.Equal(0, Bar(level.health.waterslide));
     }
 
     [Fact]
     public void HungerFallsAndWarningsShowAtSixTenths()
     {
-        var l = Level();
+        var level = Level();
         Engine.Frames(498);
-        Assert.Equal(1, Bar(l.health.hungerimg));
+        Assert.Equal(1, Bar(level.health.hungerimg));
         Engine.Frame();
-        Assert.Equal(0.91f, Bar(l.health.hungerimg), 4);
-        SetBar(l.health.waterhealth, 0.61f);
-        SetBar(l.health.HealthBtn, 0.6f);
+        Assert.Equal(0.91f, Bar(level.health.hungerimg), 4);
+        SetBar(level.health.waterhealth, 0.61f);
+        SetBar(level.health.HealthBtn, 0.6f);
         Engine.Frame();
-        Assert.False(l.health.watwerhel.activeSelf);
-        Assert.True(l.health.healthhel.activeSelf);
-        Assert.False(l.health.hungerhel.activeSelf);
+        Assert.False(level.health.watwerhel.activeSelf);
+        Assert.True(level.health.healthhel.activeSelf);
+        Assert.False(level.health.hungerhel.activeSelf);
     }
 
     [Fact]
@@ -230,15 +230,15 @@ public class JobTests : GameTest
         for (int quest = 0; quest <= 9; quest++)
         {
             PlayerPrefs.SetInt("TasksUnlock", quest);
-            var h = Level().health;
-            Assert.Equal(Field<GameObject>(h, "PosL" + (quest + 1)).transform.position, h.transform.position);
-            Assert.True(Field<GameObject>(h, "tasks" + (quest + 1)).activeSelf);
-            Assert.True(Field<GameObject>(h, "tasks" + (quest + 1) + "obj").activeSelf);
+            var player = Level().health;
+            Assert.Equal(Field<GameObject>(player, "PosL" + (quest + 1)).transform.position, player.transform.position);
+            Assert.True(Field<GameObject>(player, "tasks" + (quest + 1)).activeSelf);
+            Assert.True(Field<GameObject>(player, "tasks" + (quest + 1) + "obj").activeSelf);
             if (quest > 0)
-                Assert.False(Field<GameObject>(h, "tasks" + quest).activeSelf);
-            h.transform.position = new Vector3(1, 2, 3);
+                Assert.False(Field<GameObject>(player, "tasks" + quest).activeSelf);
+            player.transform.position = new Vector3(1, 2, 3);
             Engine.Frame();
-            Assert.Equal(new Vector3(1, 2, 3), h.transform.position);
+            Assert.Equal(new Vector3(1, 2, 3), player.transform.position);
         }
         Input.PressKey(KeyCode.A);
         Engine.Frame();
@@ -248,71 +248,71 @@ public class JobTests : GameTest
     [Fact]
     public void ScoreAndEndPanelsAppearAfterTheirDelay()
     {
-        var l = Level("Level4");
-        l.states.ScoreInc();
-        l.states.isfinish();
+        var level = Level("Level4");
+        level.states.ScoreInc();
+        level.states.isfinish();
         Assert.Equal(4, PlayerPrefs.GetInt("opl"));
         Engine.Frames(28);
-        Assert.Equal("30", l.states.TotalScoretxt.text);
-        Assert.False(l.states.complete.activeSelf);
+        Assert.Equal("30", level.states.TotalScoretxt.text);
+        Assert.False(level.states.complete.activeSelf);
         Engine.Frame();
-        Assert.True(l.states.complete.activeSelf);
-        l.states.ispause(true);
+        Assert.True(level.states.complete.activeSelf);
+        level.states.ispause(true);
         Engine.Frames(2);
-        Assert.True(l.states.pause.activeSelf && l.states.bgimage.activeSelf);
-        l.states.ispause(false);
-        Assert.False(l.states.pause.activeSelf || l.states.bgimage.activeSelf);
-        l.states.isobjpanelfals();
-        Assert.False(l.states.objpanel.activeSelf);
+        Assert.True(level.states.pause.activeSelf && level.states.bgimage.activeSelf);
+        level.states.ispause(false);
+        Assert.False(level.states.pause.activeSelf || level.states.bgimage.activeSelf);
+        level.states.isobjpanelfals();
+        Assert.False(level.states.objpanel.activeSelf);
         Engine.Frames(31);
-        Assert.True(l.states.bgobjimg.activeSelf);
+        Assert.True(level.states.bgobjimg.activeSelf);
         Engine.Frames(2);
-        Assert.False(l.states.bgobjimg.activeSelf);
+        Assert.False(level.states.bgobjimg.activeSelf);
     }
 
     [Fact]
     public void ButtonsPauseReloadAndOpenTheObjective()
     {
-        var l = Level();
-        l.buttons.Pause();
-        Assert.True(l.states.pause.activeSelf);
-        l.buttons.Resume();
-        Assert.False(l.states.pause.activeSelf);
-        l.buttons.Restart();
+        var level = Level();
+        level.buttons.Pause();
+        Assert.True(level.states.pause.activeSelf);
+        level.buttons.Resume();
+        Assert.False(level.states.pause.activeSelf);
+        level.buttons.Restart();
         Assert.True(Application.isLoadingLevel);
         Assert.Equal("Level1", Application.loadedLevelName);
-        l.buttons.Menuscene();
+        level.buttons.Menuscene();
         Assert.Equal("MainMenu", Application.loadedLevelName);
-        l.buttons.Next();
-        Assert.True(l.states.objpanel.activeSelf);
-        l.buttons.Nextobj();
-        Assert.False(l.states.objpanel.activeSelf);
+        level.buttons.Next();
+        Assert.True(level.states.objpanel.activeSelf);
+        level.buttons.Nextobj();
+        Assert.False(level.states.objpanel.activeSelf);
     }
 
     [Fact]
     public void ObjectiveIsRetypedWithTheClipRestartedOnlyWhenDone()
     {
-        var l = Level();
-        var text = l.typer.GetComponent<Text>();
+        var level = Level();
+        var text = level.typer.GetComponent<Text>();
         Assert.Equal("H", text.text);
         Engine.Frames(50);
         Assert.Equal("Hunt the cow and eat it", text.text);
-        Assert.Equal(6, l.typer.GetComponent<AudioSource>().timesPlayed);
+        Assert.Equal(6, level.typer.GetComponent<AudioSource>().timesPlayed);
     }
 
     [Fact]
     public void PinchingApartZoomsInWithinBounds()
     {
-        var l = Level();
+        var level = Level();
         Pinch(20);
-        Assert.Equal(50, l.cam.fieldOfView);
+        Assert.Equal(50, level.cam.fieldOfView);
         Pinch(400);
-        Assert.Equal(0.1f, l.cam.fieldOfView);
-        l.cam.orthographic = true;
+        Assert.Equal(0.1f, level.cam.fieldOfView);
+        level.cam.orthographic = true;
         Pinch(2);
-        Assert.Equal(4, l.cam.orthographicSize);
+        Assert.Equal(4, level.cam.orthographicSize);
         Pinch(400);
-        Assert.Equal(0.1f, l.cam.orthographicSize);
+        Assert.Equal(0.1f, level.cam.orthographicSize);
     }
 
     static void Pinch(float spread)

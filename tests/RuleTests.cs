@@ -8,15 +8,15 @@ public class RuleTests : GameTest
     [Fact]
     public void EndPanelsIgnoreCallsWhilePendingAndProgressNeverFalls()
     {
-        var l = Level("Level3");
-        l.states.isfailed();
-        l.states.isfinish();
+        var level = Level("Level3");
+        level.states.isfailed();
+        level.states.isfinish();
         Assert.Equal(0, PlayerPrefs.GetInt("opl"));
         Engine.Frames(29);
-        Assert.True(l.states.failed.activeSelf);
-        Assert.False(l.states.complete.activeSelf);
+        Assert.True(level.states.failed.activeSelf);
+        Assert.False(level.states.complete.activeSelf);
         PlayerPrefs.SetInt("opl", 5);
-        l.states.isfinish();
+        level.states.isfinish();
         Assert.Equal(5, PlayerPrefs.GetInt("opl"));
         Level("Level10").states.isfinish();
         Assert.Equal(5, PlayerPrefs.GetInt("opl"));
@@ -28,14 +28,14 @@ public class RuleTests : GameTest
     [InlineData("HealthBtn", "healthReason")]
     public void EachEmptyBarShowsItsReasonThenTheFailedPanel(string bar, string reason)
     {
-        var l = Level();
-        SetBar(Field<GameObject>(l.health, bar), 0);
+        var level = Level();
+        SetBar(Field<GameObject>(level.health, bar), 0);
         Engine.Frame();
-        Assert.True(Field<GameObject>(l.health, reason).activeSelf);
+        Assert.True(Field<GameObject>(level.health, reason).activeSelf);
         Engine.Frames(27);
-        Assert.False(l.states.failed.activeSelf);
+        Assert.False(level.states.failed.activeSelf);
         Engine.Frame();
-        Assert.True(l.states.failed.activeSelf);
+        Assert.True(level.states.failed.activeSelf);
     }
 
     [Fact]
@@ -58,23 +58,23 @@ public class RuleTests : GameTest
     [Fact]
     public void OnlyADeadBodyIsEatenAndAnUneatenOneGoesAfter700Frames()
     {
-        var l = Level();
-        Engine.Enter(l.lion, l.cow.gameObject);
-        SetBar(l.health.meatless, 1);
+        var level = Level();
+        Engine.Enter(level.lion, level.cow.gameObject);
+        SetBar(level.health.meatless, 1);
         Engine.Frame();
-        Assert.True(l.cow.gameObject.activeSelf);
-        Assert.Equal(1, Bar(l.health.meatless));
-        Assert.True(l.health.bloodimg.activeSelf);
+        Assert.True(level.cow.gameObject.activeSelf);
+        Assert.Equal(1, Bar(level.health.meatless));
+        Assert.True(level.health.bloodimg.activeSelf);
 
-        SetBar(l.gorrila.Healthimg, 0);
-        SetBar(l.health.meatless, 0);
+        SetBar(level.gorrila.Healthimg, 0);
+        SetBar(level.health.meatless, 0);
         Engine.Frame();
-        Engine.Enter(l.lion, l.gorrila.gameObject);
+        Engine.Enter(level.lion, level.gorrila.gameObject);
         Engine.Frames(699);
-        Assert.True(l.gorrila.gameObject.activeSelf);
+        Assert.True(level.gorrila.gameObject.activeSelf);
         Engine.Frame();
-        Assert.False(l.gorrila.gameObject.activeSelf);
-        Assert.Equal(1, l.health.L3CounterKill);
+        Assert.False(level.gorrila.gameObject.activeSelf);
+        Assert.Equal(1, level.health.L3CounterKill);
     }
 
     [Fact]
@@ -84,26 +84,26 @@ public class RuleTests : GameTest
                      ("L6CounterKill", 5), ("L7CounterKill", 6), ("L8CounterKill", 6) })
         {
             PlayerPrefs.DeleteAll();
-            var h = Level().health;
-            var field = h.GetType().GetField(counter);
-            field.SetValue(h, needed - 1);
+            var player = Level().health;
+            var field = player.GetType().GetField(counter);
+            field.SetValue(player, needed - 1);
             Engine.Frame();
-            Assert.False(h.Lion.GetComponent<BoxCollider>().enabled || h.Lion2.GetComponent<BoxCollider>().enabled);
+            Assert.False(player.Lion.GetComponent<BoxCollider>().enabled || player.Lion2.GetComponent<BoxCollider>().enabled);
             Assert.Equal(0, PlayerPrefs.GetInt("opl"));
-            field.SetValue(h, needed);
+            field.SetValue(player, needed);
             Engine.Frame();
-            Assert.True(counter == "L3CounterKill" ? h.Lion.GetComponent<BoxCollider>().enabled
-                : counter == "L4CounterKill" ? h.Lion2.GetComponent<BoxCollider>().enabled : PlayerPrefs.GetInt("opl") == 1);
+            Assert.True(counter == "L3CounterKill" ? player.Lion.GetComponent<BoxCollider>().enabled
+                : counter == "L4CounterKill" ? player.Lion2.GetComponent<BoxCollider>().enabled : PlayerPrefs.GetInt("opl") == 1);
         }
     }
 
     [Fact]
     public void QuestPlacesSetTheNextTaskAndFinish()
     {
-        var l = Level();
-        Engine.Enter(l.lion, l.map);
-        Assert.True(l.health.MAp.activeSelf && l.health.mapimg.activeSelf);
-        Assert.False(l.map.activeSelf);
+        var level = Level();
+        Engine.Enter(level.lion, level.map);
+        Assert.True(level.health.MAp.activeSelf && level.health.mapimg.activeSelf);
+        Assert.False(level.map.activeSelf);
         Engine.Frames(63);
         Assert.Equal(0, PlayerPrefs.GetInt("TasksUnlock"));
         Engine.Frames(2);
@@ -115,7 +115,7 @@ public class RuleTests : GameTest
             var place = new GameObject(clan);
             place.AddComponent<Collider>();
             place.AddComponent<bl_MiniMapItem>();
-            Engine.Enter(l.lion, place);
+            Engine.Enter(level.lion, place);
             Assert.Equal(task, PlayerPrefs.GetInt("TasksUnlock"));
             Assert.True(place.GetComponent<bl_MiniMapItem>().hidden);
         }
